@@ -33,7 +33,7 @@ public class LevelSelection : MonoBehaviour
         int vv;
         vv = PlayerPrefs.GetInt("opll2");
         print(PlayerPrefs.GetInt("opll2"));
-        for (int i = 0; i <= vv; i++)
+        for (int i = 0; i <= vv && i < 10; i++)
         {
             levelsBG2.transform.GetChild(i).gameObject.GetComponent<Animation>().Play();
             Levels2[i].transform.GetChild(0).gameObject.SetActive(false);
@@ -42,7 +42,7 @@ public class LevelSelection : MonoBehaviour
 
         vv = PlayerPrefs.GetInt("opll");
         print(PlayerPrefs.GetInt("opll"));
-        for (int i = 0; i <= vv; i++)
+        for (int i = 0; i <= vv && i < 10; i++)
         {
             levelsBG.transform.GetChild(i).gameObject.GetComponent<Animation>().Play();
             levels[i].transform.GetChild(0).gameObject.SetActive(false);
