@@ -11,7 +11,7 @@ public class AdsManager : MonoBehaviour
     private InterstitialAd interstitial;
     private RewardBasedVideoAd rewardBasedVideo;
     int counter;
-    private Mode gameMode;
+    public Mode gameMode;
     public TestingDevice device;
     private bool isTestMode;
     [Header("Admob")]
@@ -234,7 +234,7 @@ public class AdsManager : MonoBehaviour
     }
     public void RequestUnityAd()
     {
-        Advertisement.Initialize(androidUnityId, true);
+        Advertisement.Initialize(androidUnityId, isTestMode);
     }
 
     public void ShowInterstitial()

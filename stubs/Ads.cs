@@ -88,9 +88,11 @@ namespace UnityEngine.Advertisements
 {
 	public static class Advertisement
 	{
-		public static void Initialize (string gameId, bool testMode) { }
+		static bool test;
 
-		public static void Show () { System.Console.WriteLine ("Unity Ads: ad shown"); }
+		public static void Initialize (string gameId, bool testMode) { test = testMode; }
+
+		public static void Show () { System.Console.WriteLine (test ? "Unity Ads: test ad shown" : "Unity Ads: ad shown"); }
 	}
 }
 
