@@ -41,7 +41,9 @@ public class GamePlayScene
 		bike.AddComponent<Motorcycle_Controller> ();
 		bike.AddComponent<BoxCollider> ();
 		bike.AddComponent<Rigidbody> ();
-		bike.AddComponent<CoinCollection> ().gameoverscreen = game.GameOverScreen;
+		CoinCollection coins = bike.AddComponent<CoinCollection> ();
+		coins.gameoverscreen = game.GameOverScreen;
+		coins.checkpoints = Make ("Checkpoint", null, false);
 		body = Make ("body trigger", bike);
 		body.AddComponent<BoxCollider> ();
 		body.AddComponent<BodyTrigger> ();

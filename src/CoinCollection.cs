@@ -27,8 +27,6 @@ public class CoinCollection : MonoBehaviour
 
         StarSound = GameObject.Find("starSound").gameObject.GetComponent<AudioSource>();
 
-        checkpoints = GameObject.Find("starSound").gameObject;
-
         // Restart is a one-shot flag, cleared after use so later loads keep the scene's own start
         // position.
         if(PlayerPrefs.GetInt("restart") == 1){

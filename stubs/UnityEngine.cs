@@ -219,7 +219,8 @@ namespace UnityEngine
 		public AudioClip clip;
 		public bool isPlaying { get; private set; }
 
-		public void Play () { isPlaying = true; }
+		// A source on an inactive object does not play.
+		public void Play () { isPlaying = enabled && gameObject.activeInHierarchy; }
 
 		public void Stop () { isPlaying = false; }
 	}

@@ -192,9 +192,12 @@ public class LevelTests : Scene
 		scene.bike.SendMessage ("OnTriggerEnter", checkpoint);
 		Assert.False (checkpoint.gameObject.activeSelf);
 		Assert.Equal (7, PlayerPrefs.GetFloat ("PlayerX"));
+		AudioSource star = GameObject.Find ("starSound").GetComponent<AudioSource> ();
+		Frames (1);
 
 		Collider coin = Trigger ("Coin");
 		scene.bike.SendMessage ("OnTriggerEnter", coin);
+		Assert.True (star.isPlaying);
 		scene.bike.SendMessage ("OnTriggerEnter", Trigger ("Coin"));
 		Assert.Equal (3, PlayerPrefs.GetInt ("TotalScore"));
 		Assert.False (coin);
