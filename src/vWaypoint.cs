@@ -13,13 +13,15 @@ public class vWaypoint : vPoint
 	
 	public SphereCollider sphereCollider;
 	
+	// One generator for all waypoints: new ones made in the same tick would share a seed.
+	static System.Random rnd = new System.Random ();
+	
 	/// <summary>
 	/// Gets the random sub point.
 	/// </summary>
 	/// <returns>The random sub point.</returns>
 	public Vector3 GetRandomSubPoint()
 	{
-		System.Random rnd =  new System.Random ();
 		// The upper bound is exclusive, so with 3 sub-points ndx is 0, 1 or 2.
 		int ndx = rnd.Next (0, subPoints.Count);
 		return GetSubPoint (ndx);
