@@ -69,7 +69,6 @@ public class BodyTrigger : MonoBehaviour {
             finish = true;
             FinishCam.gameObject.GetComponent<Camera>().enabled = true;
             FinishCam.gameObject.GetComponent<Animator>().enabled =true;
-			Motorcycle_Controller MC = transform.root.GetComponent <Motorcycle_Controller>();
 		} 
 		if (obj.gameObject.tag == "magic" && !Motorcycle_Controller.crash)
         {

@@ -14,7 +14,7 @@ public class vCollisionMessage : MonoBehaviour {
 
 	// send a message on the first level of the hierarchy about the collision on the current limb		
 	private void OnCollisionEnter(Collision other) {
-        if ((object)other != null)			// if there is a valid collision contact
+        if (other != null)			// if there is a valid collision contact
         {
             if (root)				// if there is a valid root object in the first level of the hierarchy
             {
