@@ -30,19 +30,19 @@ public class LevelSelection : MonoBehaviour
             CityEnv.SetActive(false);
             DragonEnv.SetActive(true);
         }
-        int vv;
-        vv = PlayerPrefs.GetInt("opll2");
+        int unlockedLevel;
+        unlockedLevel = PlayerPrefs.GetInt("opll2");
         print(PlayerPrefs.GetInt("opll2"));
-        for (int i = 0; i <= vv && i < 10; i++)
+        for (int i = 0; i <= unlockedLevel && i < 10; i++)
         {
             levelsBG2.transform.GetChild(i).gameObject.GetComponent<Animation>().Play();
             Levels2[i].transform.GetChild(0).gameObject.SetActive(false);
             Levels2[i].GetComponent<UnityEngine.UI.Button>().interactable = true;
         }
 
-        vv = PlayerPrefs.GetInt("opll");
+        unlockedLevel = PlayerPrefs.GetInt("opll");
         print(PlayerPrefs.GetInt("opll"));
-        for (int i = 0; i <= vv && i < 10; i++)
+        for (int i = 0; i <= unlockedLevel && i < 10; i++)
         {
             levelsBG.transform.GetChild(i).gameObject.GetComponent<Animation>().Play();
             levels[i].transform.GetChild(0).gameObject.SetActive(false);

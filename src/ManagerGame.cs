@@ -98,16 +98,16 @@ public class ManagerGame : MonoBehaviour {
 
 		}
 
-		int data = PlayerPrefs.GetInt ("SelectEnv");
+		int selectEnv = PlayerPrefs.GetInt ("SelectEnv");
 
-		if(data == 1){
+		if(selectEnv == 1){
 		
 			levels.SetActive(true);
 			levels2.SetActive (false);
 		} 
 
 
-		if(data == 2){
+		if(selectEnv == 2){
 			levels.SetActive(false);
 			levels2.SetActive (true);
 		} 
@@ -327,11 +327,11 @@ public class ManagerGame : MonoBehaviour {
 
 
 
-		int level12 = PlayerPrefs.GetInt ("LevelUnlock");
-		int level22 = PlayerPrefs.GetInt ("LevelUnlock2");
-		int selectenv2 = PlayerPrefs.GetInt ("SelectEnv");
+		int levelUnlock = PlayerPrefs.GetInt ("LevelUnlock");
+		int levelUnlock2 = PlayerPrefs.GetInt ("LevelUnlock2");
+		int selectEnv = PlayerPrefs.GetInt ("SelectEnv");
 
-		print (selectenv2 + "Maps");
+		print (selectEnv + "Maps");
 		print(PlayerPrefs.GetInt ("LevelUnlock"));
 
 
@@ -343,27 +343,27 @@ public class ManagerGame : MonoBehaviour {
 
 
 
-		if (selectenv2 == 1) {
+		if (selectEnv == 1) {
 
 
 
 
 			if (Application.loadedLevelName != "Level14") {
 
-				if (PlayerPrefs.GetInt ("opll") < level12) {
-					PlayerPrefs.SetInt ("opll", level12);
+				if (PlayerPrefs.GetInt ("opll") < levelUnlock) {
+					PlayerPrefs.SetInt ("opll", levelUnlock);
 
 					print (PlayerPrefs.GetInt ("opll"));
 				}
 			}
 
 
-		} else if(selectenv2 == 2) {
+		} else if(selectEnv == 2) {
 
 
 			if (Application.loadedLevelName != "Level14") {
-				if (PlayerPrefs.GetInt ("opll2") < level22) {
-					PlayerPrefs.SetInt ("opll2", level22);
+				if (PlayerPrefs.GetInt ("opll2") < levelUnlock2) {
+					PlayerPrefs.SetInt ("opll2", levelUnlock2);
 
 					print (PlayerPrefs.GetInt ("opll2"));
 				} 
@@ -412,7 +412,7 @@ public class ManagerGame : MonoBehaviour {
 
 	 restart = true;
 
-		StartCoroutine (LoadingRestrat ());
+		StartCoroutine (LoadingRestart ());
 		
 	}
 	
@@ -447,7 +447,7 @@ public class ManagerGame : MonoBehaviour {
 
 
 	}
-	IEnumerator LoadingRestrat()
+	IEnumerator LoadingRestart()
 	{
 
 		Loading.SetActive(true);

@@ -12,7 +12,7 @@ public class VehicleSelection : MonoBehaviour
     int i;
     public int[] prices;
     public Button buy;
-    private int currCarPrice;
+    private int currBikePrice;
     public Text price;
     public Text TotalEarning;
     public GameObject priceImg;
@@ -60,9 +60,9 @@ public class VehicleSelection : MonoBehaviour
         PlayerPrefs.SetInt("SelectedBike", i);
         print(PlayerPrefs.GetInt("SelectedBike"));
 
-        currCarPrice = prices[i];
+        currBikePrice = prices[i];
         TotalEarning.text = PlayerPrefs.GetInt("TotalScore").ToString();
-        if (currCarPrice == 0 || PlayerPrefs.GetInt("Unlocked" + i) == i)
+        if (currBikePrice == 0 || PlayerPrefs.GetInt("Unlocked" + i) == i)
         {
             price.text = (" ").ToString();
             priceImg.SetActive(false);
@@ -71,10 +71,10 @@ public class VehicleSelection : MonoBehaviour
         else
         {
             priceImg.SetActive(true);
-            price.text = "$ " + currCarPrice.ToString();
+            price.text = "$ " + currBikePrice.ToString();
             imgLock.gameObject.SetActive(true);
         }
-        if (currCarPrice == 0 || PlayerPrefs.GetInt("Unlocked" + i )== i)
+        if (currBikePrice == 0 || PlayerPrefs.GetInt("Unlocked" + i )== i)
         {
             buy.gameObject.SetActive(false);
             imgLock.gameObject.SetActive(false);
@@ -141,9 +141,9 @@ public class VehicleSelection : MonoBehaviour
     public void Unlock()
     {
         GetComponent<AudioSource>().Play();
-        if (PlayerPrefs.GetInt("TotalScore") >= currCarPrice)
+        if (PlayerPrefs.GetInt("TotalScore") >= currBikePrice)
         {
-            PlayerPrefs.SetInt("TotalScore", PlayerPrefs.GetInt("TotalScore") - currCarPrice);
+            PlayerPrefs.SetInt("TotalScore", PlayerPrefs.GetInt("TotalScore") - currBikePrice);
             PlayerPrefs.SetInt("Unlocked" + i, i);
         }
         else
@@ -170,7 +170,7 @@ public class VehicleSelection : MonoBehaviour
         GetComponent<AudioSource>().Play();
         StartCoroutine(dia_Back());
     }
-    private void ActiveCras(int j)
+    private void ActiveBikes(int j)
     {
         blncFill.fillAmount = (j + 1) * .055f;
         speedFill.fillAmount = (j + 1) * .075f;
